@@ -145,9 +145,8 @@ namespace Ixdedex.Unity.Voice.Audio
                     // Check if we have enough samples in the buffer
                     if (audioBuffer.Count > 0)
                     {
-                        // Samples are amplified tenfold and clipped only at +1; negative values
-                        // are not clamped.
-                        data[i] = Math.Min(1f, audioBuffer.Dequeue() * 10);
+                        // Samples are amplified tenfold and clipped to -1..1.
+                        data[i] = Math.Max(-1f, Math.Min(1f, audioBuffer.Dequeue() * 10));
                     }
                     else
                     {

@@ -1,0 +1,18 @@
+namespace Ixdedex.Datatype
+{
+    /// <summary>
+    /// A colour with r, g, b and a channels.
+    /// </summary>
+    public struct Color
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+    }
+}

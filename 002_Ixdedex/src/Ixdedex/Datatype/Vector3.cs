@@ -1,0 +1,17 @@
+namespace Ixdedex.Datatype
+{
+    /// <summary>
+    /// A position with x, y and z components.
+    /// </summary>
+    public struct Vector3
+    {
+        public float x, y, z;
+
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+    }
+}
