@@ -27,14 +27,14 @@ namespace Ixdedex.Unity.Converters
         /// <summary>
         /// Channel order r, g, b, a must match FromBuiltin, or channels swap on decode.
         /// </summary>
-        public static Datatype.Color ToBuiltin(Color n)
+        public static Datatype.Color ToBuiltin(Color value)
         {
-            return new Datatype.Color(n.r, n.g, n.b, n.a);
+            return new Datatype.Color(value.r, value.g, value.b, value.a);
         }
 
-        public static Color FromBuiltin(Datatype.Color o)
+        public static Color FromBuiltin(Datatype.Color value)
         {
-            return new Color(o.r, o.g, o.b, o.a);
+            return new Color(value.r, value.g, value.b, value.a);
         }
     }
 }

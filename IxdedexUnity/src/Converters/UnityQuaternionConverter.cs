@@ -27,14 +27,14 @@ namespace Ixdedex.Unity.Converters
         /// <summary>
         /// Component order x, y, z, w must match FromBuiltin, or rotations decode scrambled.
         /// </summary>
-        public static Datatype.Quaternion ToBuiltin(Quaternion n)
+        public static Datatype.Quaternion ToBuiltin(Quaternion value)
         {
-            return new Datatype.Quaternion(n.x, n.y, n.z, n.w);
+            return new Datatype.Quaternion(value.x, value.y, value.z, value.w);
         }
 
-        public static Quaternion FromBuiltin(Datatype.Quaternion o)
+        public static Quaternion FromBuiltin(Datatype.Quaternion value)
         {
-            return new Quaternion(o.x, o.y, o.z, o.w);
+            return new Quaternion(value.x, value.y, value.z, value.w);
         }
     }
 }

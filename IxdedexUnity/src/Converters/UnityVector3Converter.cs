@@ -26,14 +26,14 @@ namespace Ixdedex.Unity.Converters
         /// <summary>
         /// Component order x, y, z must match FromBuiltin, or axes swap on decode.
         /// </summary>
-        public static Datatype.Vector3 ToBuiltin(Vector3 n)
+        public static Datatype.Vector3 ToBuiltin(Vector3 value)
         {
-            return new Datatype.Vector3(n.x, n.y, n.z);
+            return new Datatype.Vector3(value.x, value.y, value.z);
         }
 
-        public static Vector3 FromBuiltin(Datatype.Vector3 o)
+        public static Vector3 FromBuiltin(Datatype.Vector3 value)
         {
-            return new Vector3(o.x, o.y, o.z);
+            return new Vector3(value.x, value.y, value.z);
         }
     }
 }
