@@ -109,9 +109,9 @@ namespace Ixdedex.Unity.Voice.Audio
             {
                 // Little-endian 16-bit PCM: the low byte comes first, and the cast to short
                 // restores the sign of the high byte.
-                short val = (short)((voiceData[i * 2]) | voiceData[i * 2 + 1] << 8);
+                short val = (short)(voiceData[i * 2] | voiceData[i * 2 + 1] << 8);
                 // Dividing by 32768 maps -32768..32767 onto -1.0..just under 1.0.
-                samples[i] = (float)val / 32768f;
+                samples[i] = val / 32768f;
             }
 
             // The read callback runs on the audio thread, so every access to the queue is locked.
